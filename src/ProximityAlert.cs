@@ -1,0 +1,88 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class ProximityAlert : MonoBehaviour
+{
+    public GameObject ProximityText;
+    
+    public string whattosay;
+    
+    private GameObject bogglins;
+    
+    /// <summary>
+    /// Unity runs this trigger handler as a coroutine, so the hint stays up three seconds after
+    /// entry unless the stay or exit handler removes it first.
+    /// </summary>
+    public System.Collections.IEnumerator OnTriggerEnter(Collider player)
+    {
+        if (player.gameObject.name == "player")
+        {
+            Debug.Log("nearchair2");
+            // Reuses an existing hint so repeated entries never stack copies.
+            if (!bogglins)
+            {
+                bogglins = (GameObject) Instantiate(ProximityText, new Vector3((float) 0.5, (float) 0.5, (float) 0.5), Quaternion.identity);
+                ((GUIText) bogglins.GetComponent(typeof(GUIText))).text = whattosay;
+            }
+            yield return StartCoroutine_Auto(Fade(0, 1, (float) 0.3));
+            yield return new WaitForSeconds(3);
+            // The hint may already be gone after the wait, destroyed by the stay or exit handler.
+            if (bogglins)
+            {
+                yield return StartCoroutine_Auto(Fade(1, 0, (float) 0.3));
+                Destroy(bogglins);
+            }
+        }
+    }
+    
+    public System.Collections.IEnumerator Fade(float start, float end, float length)
+    {
+        // Steps i from 0 toward 1 at a rate of 1/length per second; length 0.3 gives about 0.3
+        // seconds. The end value itself is never set.
+        for (float i = 0; i < 1f; i += Time.deltaTime * (1 / length))
+        {
+            // If the hint is destroyed mid-fade, no frame is yielded, so the loop finishes within
+            // that same frame.
+            if (bogglins)
+            {
+                float a = Mathf.Lerp(start, end, i);
+                Color o = ((GUIText) bogglins.GetComponent(typeof(GUIText))).guiText.color;
+                o.a = a;
+                ((GUIText) bogglins.GetComponent(typeof(GUIText))).guiText.color = o;
+                yield return null;
+            }
+        }
+    }
+    
+    public System.Collections.IEnumerator OnTriggerStay(Collider player)
+    {
+        // GetKeyUp is true only on the release frame, and this only sees it while the player stays
+        // in the trigger.
+        if (player.gameObject.name == "player" && Input.GetKeyUp("k") && bogglins)
+        {
+            yield return StartCoroutine_Auto(Fade(1, 0, (float) 0.3));
+            Destroy(bogglins);
+            Debug.Log("destroy text");
+        }
+    }
+    
+    public System.Collections.IEnumerator OnTriggerExit(Collider player)
+    {
+        if (player.gameObject.name == "player")
+        {
+            Debug.Log("awaychair");
+            if (bogglins)
+            {
+                yield return StartCoroutine_Auto(Fade(1, 0, (float) 0.3));
+                Destroy(bogglins);
+            }
+        }
+    }
+    
+    public void Main()
+    {
+    }
+}
