@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class pldoor : MonoBehaviour
+{
+	public void Start () {
+		audio.Play();
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class turnitup : MonoBehaviour
+{
+	public void Start () {
+		audio.volume = 1;
+	}
+}
