@@ -157,6 +157,7 @@ public static class Level
 		string[] words = line.Trim().Split(' ', 2);
 		string arg = words.Length > 1 ? words[1].Trim() : "";
 		GameObject target = GameObject.Find(arg);
+		GameObject shown = Engine.objects.FirstOrDefault(o => o.name == arg);
 		Collider trigger = target ? target.GetComponent<Collider>() : null;
 		int space = arg.LastIndexOf(' ');
 		float number;
@@ -197,8 +198,8 @@ public static class Level
 			case "separate" when target:
 				target.SendMessage("OnCollisionExit");
 				return;
-			case "show" when Engine.objects.Any(o => o.name == arg):
-				Show(Engine.objects.First(o => o.name == arg));
+			case "show" when shown:
+				Show(shown);
 				return;
 		}
 		if (!words[0].StartsWith("#")) Engine.output.WriteLine("can't do: " + line);
@@ -218,7 +219,7 @@ public static class Level
 	// One frame; the player stays in each trigger it entered, while that trigger is on.
 	static void Frame()
 	{
-		foreach (Collider trigger in inside.ToArray())
+		foreach (Collider trigger in inside)
 		{
 			if (trigger && trigger.enabled) trigger.gameObject.SendMessage("OnTriggerStay", player);
 		}
