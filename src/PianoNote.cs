@@ -11,6 +11,12 @@ public class PianoNote : MonoBehaviour {
 		}
 	}
 	
+	public virtual void OnTriggerExit(Collider player) {
+		if (player.gameObject.name==("player")) {
+			nearpiano = false;
+		}
+	}
+	
 	public virtual void Update() {
 		if (nearpiano) {
 			// PlayOneShot lets repeated presses overlap on the same source.

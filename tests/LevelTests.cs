@@ -41,6 +41,7 @@ public class LevelTests
 		Assert.Contains("Piano: plays note", Play("enter Piano", "hold LeftControl"));
 		Assert.Contains("Piano: stops", Play("release LeftControl"));
 		Assert.False(Get<AudioSource>("Piano").isPlaying);
+		Assert.DoesNotContain("Piano:", Play("exit Piano", "press LeftControl"));
 	}
 
 	[Fact]
