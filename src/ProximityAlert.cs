@@ -27,10 +27,12 @@ public class ProximityAlert : MonoBehaviour
                 bogglins = (GameObject) Instantiate(ProximityText, new Vector3((float) 0.5, (float) 0.5, (float) 0.5), Quaternion.identity);
                 ((GUIText) bogglins.GetComponent(typeof(GUIText))).text = whattosay;
             }
+            GameObject shown = bogglins;
             yield return StartCoroutine_Auto(Fade(0, 1, (float) 0.3));
             yield return new WaitForSeconds(3);
-            // The hint may already be gone after the wait, destroyed by the stay or exit handler.
-            if (bogglins)
+            // The hint may already be gone after the wait, destroyed by the stay or exit handler,
+            // or be a later entry's, which that entry's own wait removes.
+            if (bogglins && bogglins == shown)
             {
                 yield return StartCoroutine_Auto(Fade(1, 0, (float) 0.3));
                 Destroy(bogglins);

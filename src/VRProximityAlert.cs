@@ -30,12 +30,13 @@ public IEnumerator OnTriggerEnter(Collider player)
         ((TextMesh)bogglins.GetComponent(typeof(TextMesh))).text = whattosay;
 
 	}
+	GameObject shown = bogglins;
     yield return StartCoroutine ( Fade(0, 1 , 0.3f));
 	yield return new WaitForSeconds(3);
 	
 	// Leaving the trigger or pressing K may already have destroyed the text during the
-	// three-second wait.
-	if(bogglins)
+	// three-second wait, and a later entry's text is left to that entry's own wait.
+	if(bogglins && bogglins == shown)
 	{
    	yield return StartCoroutine (Fade(1, 0,  0.3f));
     Destroy(bogglins);
