@@ -172,7 +172,7 @@ public class LevelTests
 		Assert.False(Get<Renderer>("westhill").enabled);
 		Play("wait 2");
 		Assert.True(Get<Renderer>("westhill").enabled);
-		Play("press L");
+		Play("hold L");
 		Assert.False(Get<Renderer>("westhill").enabled);
 	}
 
