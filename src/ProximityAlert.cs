@@ -24,17 +24,17 @@ public class ProximityAlert : MonoBehaviour
             // Reuses an existing hint so repeated entries never stack copies.
             if (!bogglins)
             {
-                bogglins = (GameObject) Instantiate(ProximityText, new Vector3((float) 0.5, (float) 0.5, (float) 0.5), Quaternion.identity);
+                bogglins = (GameObject) Instantiate(ProximityText, new Vector3(0.5f, 0.5f, 0.5f), Quaternion.identity);
                 ((GUIText) bogglins.GetComponent(typeof(GUIText))).text = whattosay;
             }
             GameObject shown = bogglins;
-            yield return StartCoroutine_Auto(Fade(0, 1, (float) 0.3));
+            yield return StartCoroutine_Auto(Fade(0, 1, 0.3f));
             yield return new WaitForSeconds(3);
             // The hint may already be gone after the wait, destroyed by the stay or exit handler,
             // or be a later entry's, which that entry's own wait removes.
             if (bogglins && bogglins == shown)
             {
-                yield return StartCoroutine_Auto(Fade(1, 0, (float) 0.3));
+                yield return StartCoroutine_Auto(Fade(1, 0, 0.3f));
                 Destroy(bogglins);
             }
         }
@@ -65,7 +65,7 @@ public class ProximityAlert : MonoBehaviour
         // in the trigger.
         if (player.gameObject.name == "player" && Input.GetKeyUp("k") && bogglins)
         {
-            yield return StartCoroutine_Auto(Fade(1, 0, (float) 0.3));
+            yield return StartCoroutine_Auto(Fade(1, 0, 0.3f));
             Destroy(bogglins);
             Debug.Log("destroy text");
         }
@@ -78,7 +78,7 @@ public class ProximityAlert : MonoBehaviour
             Debug.Log("awaychair");
             if (bogglins)
             {
-                yield return StartCoroutine_Auto(Fade(1, 0, (float) 0.3));
+                yield return StartCoroutine_Auto(Fade(1, 0, 0.3f));
                 Destroy(bogglins);
             }
         }

@@ -60,9 +60,9 @@ public class RememberPressButton : MonoBehaviour
         if (((ChangeColor) GameObject.FindWithTag("doorlock").GetComponent(typeof(ChangeColor))).green)
         {
             audio.PlayOneShot(click);
-            yield return new WaitForSeconds((float) 0.5);
+            yield return new WaitForSeconds(0.5f);
             GameObject.Find("door").GetComponent("Animation").animation.Play("remeberopendoor");
-            yield return new WaitForSeconds((float) 0.5);
+            yield return new WaitForSeconds(0.5f);
             ((ChangeColor) GameObject.FindWithTag("doorlock").GetComponent(typeof(ChangeColor))).green = false;
             open = true;
         }

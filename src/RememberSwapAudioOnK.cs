@@ -83,7 +83,7 @@ public class RememberSwapAudioOnK : MonoBehaviour
     {
         GameObject.Find("radio/dial").GetComponent("Animation").animation.Play();
         // The dial animates for 9 seconds and then stops wherever it is.
-        yield return new WaitForSeconds((float) 9);
+        yield return new WaitForSeconds(9);
         GameObject.Find("radio/dial").GetComponent("Animation").animation.Stop();
     }
     

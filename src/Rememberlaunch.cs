@@ -13,8 +13,8 @@ public class Rememberlaunch : MonoBehaviour
     
     public Rememberlaunch()
     {
-        force = (float) 1;
-        waitingtime = (float) 20;
+        force = 1;
+        waitingtime = 20;
     }
     
     public void FixedUpdate()

@@ -16,14 +16,14 @@ public class ShimmerCollide : MonoBehaviour
             audio.PlayOneShot(electricalsound);
             // Overlapping fades race on the same alpha; the waits are shorter than the fades, so
             // the latest coroutine's writes give the flicker.
-            StartCoroutine_Auto(fade(0, (float) 0.2, (float) 0.2));
-            yield return new WaitForSeconds((float) 0.2);
-            StartCoroutine_Auto(fade((float) 0.2, 0, (float) 0.2));
-            yield return new WaitForSeconds((float) 0.05);
-            StartCoroutine_Auto(fade(0, (float) 0.2, (float) 0.1));
-            yield return new WaitForSeconds((float) 0.05);
+            StartCoroutine_Auto(fade(0, 0.2f, 0.2f));
+            yield return new WaitForSeconds(0.2f);
+            StartCoroutine_Auto(fade(0.2f, 0, 0.2f));
+            yield return new WaitForSeconds(0.05f);
+            StartCoroutine_Auto(fade(0, 0.2f, 0.1f));
+            yield return new WaitForSeconds(0.05f);
             // Ends at alpha 0.01, not 0, leaving the field faintly visible.
-            StartCoroutine_Auto(fade((float) 0.2, (float) 0.01, (float) 0.1));
+            StartCoroutine_Auto(fade(0.2f, 0.01f, 0.1f));
         }
     }
     

@@ -9,7 +9,7 @@ public class TestButtonTextMesh : MonoBehaviour
     
     public TestButtonTextMesh()
     {
-        seconds = (float) 20;
+        seconds = 20;
     }
     
     /// <summary>
