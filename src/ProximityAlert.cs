@@ -51,9 +51,9 @@ public class ProximityAlert : MonoBehaviour
             if (bogglins)
             {
                 float a = Mathf.Lerp(start, end, i);
-                Color o = ((GUIText) bogglins.GetComponent(typeof(GUIText))).guiText.color;
+                Color o = bogglins.GetComponent(typeof(GUIText)).guiText.color;
                 o.a = a;
-                ((GUIText) bogglins.GetComponent(typeof(GUIText))).guiText.color = o;
+                bogglins.GetComponent(typeof(GUIText)).guiText.color = o;
                 yield return null;
             }
         }

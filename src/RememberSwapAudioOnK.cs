@@ -117,7 +117,7 @@ public class RememberSwapAudioOnK : MonoBehaviour
             GameObject[] doorlocks = GameObject.FindGameObjectsWithTag("doorlock");
             for (int i = 0; i < doorlocks.Length; i++)
             {
-                Component ia = (ChangeColor) doorlocks[i].GetComponent(typeof(ChangeColor));
+                Component ia = doorlocks[i].GetComponent(typeof(ChangeColor));
                 // Calls changecolor by name on each doorlock's ChangeColor.
                 UnityRuntimeServices.Invoke(ia, "changecolor", new object[]{}, typeof(MonoBehaviour));
             }
