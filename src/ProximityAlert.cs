@@ -10,7 +10,7 @@ public class ProximityAlert : MonoBehaviour
     
     public string whattosay;
     
-    private GameObject bogglins;
+    private GameObject hinttext;
     
     /// <summary>
     /// Unity runs this trigger handler as a coroutine, so the hint stays up three seconds after
@@ -22,20 +22,20 @@ public class ProximityAlert : MonoBehaviour
         {
             Debug.Log("nearchair2");
             // Reuses an existing hint so repeated entries never stack copies.
-            if (!bogglins)
+            if (!hinttext)
             {
-                bogglins = (GameObject) Instantiate(ProximityText, new Vector3(0.5f, 0.5f, 0.5f), Quaternion.identity);
-                ((GUIText) bogglins.GetComponent(typeof(GUIText))).text = whattosay;
+                hinttext = (GameObject) Instantiate(ProximityText, new Vector3(0.5f, 0.5f, 0.5f), Quaternion.identity);
+                ((GUIText) hinttext.GetComponent(typeof(GUIText))).text = whattosay;
             }
-            GameObject shown = bogglins;
+            GameObject shown = hinttext;
             yield return StartCoroutine_Auto(Fade(0, 1, 0.3f));
             yield return new WaitForSeconds(3);
             // The hint may already be gone after the wait, destroyed by the stay or exit handler,
             // or be a later entry's, which that entry's own wait removes.
-            if (bogglins && bogglins == shown)
+            if (hinttext && hinttext == shown)
             {
                 yield return StartCoroutine_Auto(Fade(1, 0, 0.3f));
-                Destroy(bogglins);
+                Destroy(hinttext);
             }
         }
     }
@@ -48,12 +48,12 @@ public class ProximityAlert : MonoBehaviour
         {
             // If the hint is destroyed mid-fade, no frame is yielded, so the loop finishes within
             // that same frame.
-            if (bogglins)
+            if (hinttext)
             {
                 float a = Mathf.Lerp(start, end, i);
-                Color o = bogglins.GetComponent(typeof(GUIText)).guiText.color;
+                Color o = hinttext.GetComponent(typeof(GUIText)).guiText.color;
                 o.a = a;
-                bogglins.GetComponent(typeof(GUIText)).guiText.color = o;
+                hinttext.GetComponent(typeof(GUIText)).guiText.color = o;
                 yield return null;
             }
         }
@@ -63,10 +63,10 @@ public class ProximityAlert : MonoBehaviour
     {
         // GetKeyUp is true only on the release frame, and this only sees it while the player stays
         // in the trigger.
-        if (player.gameObject.name == "player" && Input.GetKeyUp("k") && bogglins)
+        if (player.gameObject.name == "player" && Input.GetKeyUp("k") && hinttext)
         {
             yield return StartCoroutine_Auto(Fade(1, 0, 0.3f));
-            Destroy(bogglins);
+            Destroy(hinttext);
             Debug.Log("destroy text");
         }
     }
@@ -76,10 +76,10 @@ public class ProximityAlert : MonoBehaviour
         if (player.gameObject.name == "player")
         {
             Debug.Log("awaychair");
-            if (bogglins)
+            if (hinttext)
             {
                 yield return StartCoroutine_Auto(Fade(1, 0, 0.3f));
-                Destroy(bogglins);
+                Destroy(hinttext);
             }
         }
     }

@@ -8,7 +8,7 @@ public class VRProximityAlert : MonoBehaviour
 
 public GameObject HelpText;
 public string whattosay;
-GameObject bogglins;
+GameObject hinttext;
 public float NewRotation;
 public Vector3 location;
  
@@ -21,25 +21,25 @@ public IEnumerator OnTriggerEnter(Collider player)
 	{	if (player.gameObject.name=="player"){
 	Debug.Log("nearchair2");
 	// Only one text exists at a time. Re-entering while it shows reuses it and fades it in again.
-	if(!bogglins)
+	if(!hinttext)
 	{   
 		location = transform.root.position;
-		bogglins = (GameObject)Instantiate(HelpText,  location, Quaternion.Euler(0,NewRotation,0));
-		bogglins.transform.parent = transform;
-		bogglins.transform.localPosition = Vector3.zero;
-        ((TextMesh)bogglins.GetComponent(typeof(TextMesh))).text = whattosay;
+		hinttext = (GameObject)Instantiate(HelpText,  location, Quaternion.Euler(0,NewRotation,0));
+		hinttext.transform.parent = transform;
+		hinttext.transform.localPosition = Vector3.zero;
+        ((TextMesh)hinttext.GetComponent(typeof(TextMesh))).text = whattosay;
 
 	}
-	GameObject shown = bogglins;
+	GameObject shown = hinttext;
     yield return StartCoroutine ( Fade(0, 1 , 0.3f));
 	yield return new WaitForSeconds(3);
 	
 	// Leaving the trigger or pressing K may already have destroyed the text during the
 	// three-second wait, and a later entry's text is left to that entry's own wait.
-	if(bogglins && bogglins == shown)
+	if(hinttext && hinttext == shown)
 	{
    	yield return StartCoroutine (Fade(1, 0,  0.3f));
-    Destroy(bogglins);
+    Destroy(hinttext);
 	}
   }
 }
@@ -50,14 +50,14 @@ public IEnumerator Fade(float start, float end, float length) {
     // before i reaches 1, so the last alpha is near, not equal to, end.
     for(var i = 0.0f; i < 1.0f ; i += Time.deltaTime * (1/length)) {
 	// Once the text is gone nothing yields, so the loop runs out within the same frame.
-	if (bogglins) {
+	if (hinttext) {
       // set color with i as alpha
       Color tempcolor2;
       float tempalpha;
       tempalpha = (Mathf.Lerp(start, end, i));
-      tempcolor2 = ((TextMesh)bogglins.GetComponent(typeof(TextMesh))).color;
+      tempcolor2 = ((TextMesh)hinttext.GetComponent(typeof(TextMesh))).color;
       tempcolor2.a = tempalpha;
-      ((TextMesh)bogglins.GetComponent(typeof(TextMesh))).color = tempcolor2;
+      ((TextMesh)hinttext.GetComponent(typeof(TextMesh))).color = tempcolor2;
       yield return null;
 	}
     }
@@ -65,9 +65,9 @@ public IEnumerator Fade(float start, float end, float length) {
 
 public IEnumerator OnTriggerStay(Collider player)
 	{	if (player.gameObject.name=="player" && Input.GetKeyUp(KeyCode.K)){
-	if(bogglins){
+	if(hinttext){
    	yield return StartCoroutine (Fade(1, 0, 0.3f));
-    Destroy(bogglins);
+    Destroy(hinttext);
 	Debug.Log("destroy text");
 	}
   }
@@ -76,10 +76,10 @@ public IEnumerator OnTriggerStay(Collider player)
 public IEnumerator OnTriggerExit(Collider player)
 	{	if (player.gameObject.name=="player"){
 	Debug.Log("awaychair");
-	if(bogglins)
+	if(hinttext)
 	{
    	yield return StartCoroutine (Fade(1, 0,  0.3f));
-    Destroy(bogglins);
+    Destroy(hinttext);
 	}
   }
 }
